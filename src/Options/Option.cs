@@ -1,0 +1,45 @@
+namespace Options
+{
+	// Option which was selected in the Options menu.
+	public class Option
+	{
+		// Define attributes of option
+		public decimal StartingPot;
+		public int NumPlayers;
+		public int ActionInterval;
+		public int PlayerInterval;
+
+		// Constructer for class.  Defines default values of the variables.
+		public Option()
+		{
+			// Defaults: pot 100, ten players, intervals 3000 and 50, assumed to be milliseconds.
+			StartingPot = 100;
+			NumPlayers = 10;
+			ActionInterval = 3000;
+			PlayerInterval = 50;
+		}
+
+		// Configuration screen for user to configure defaults 
+		public void Get()
+		{
+			// A fresh dialog is built on each call, seeded from the current values so it opens
+			// showing them.
+			Configurations.Configuration Config;
+			Config = new Configurations.Configuration();
+
+			Config.StartingPot = StartingPot; 
+			Config.NumPlayers = NumPlayers; 
+			Config.ActionInt = ActionInterval; 
+			Config.PlayerInt = PlayerInterval; 
+ 
+			Config.ShowDialog(); 
+
+			// Values are copied back whatever way the dialog closed, so a cancel still keeps any
+			// edits it left in place.
+			StartingPot = Config.StartingPot; 
+			NumPlayers = Config.NumPlayers; 
+			ActionInterval = Config.ActionInt; 
+			PlayerInterval = Config.PlayerInt; 
+		}
+	} // End Class
+} // End namespace
