@@ -5,6 +5,7 @@ namespace Buckup
 	using System.ComponentModel;
 	using System.Diagnostics;
 	using System.Windows.Forms;
+	using Cards;
 
 	/// <summary>
 	/// DeckForm with player interfaces with Deck and Card.
@@ -187,7 +188,7 @@ namespace Buckup
 			Lead = 1;
 			NewLead = Lead;
 			TotalPot = 0;
-			GameStatus = (int) Deck.GameStatus.BEGINNING;
+			GameStatus = (int) GameStatusFlag.NewGame;
 			lblStatus0.Visible = false;
 			lblStatus1.Visible = false;
 			lblStatus2.Visible = false;
@@ -310,7 +311,7 @@ namespace Buckup
 
 		public void DealHand()
 		{
-			GameStatus = (int) Deck.GameStatus.BUYING;
+			GameStatus = (int) GameStatusFlag.Deal;
 			lblStatus0.Visible = false;
 			lblStatus1.Visible = false;
 			lblStatus2.Visible = false;
@@ -366,7 +367,7 @@ namespace Buckup
 			Invalidate();
 
 			PersonPlaying = Lead;
-			GameStatus = (int) Deck.GameStatus.IN_OR_OUT;
+			GameStatus = (int) GameStatusFlag.InOrOut;
 			InOrOut(false);
 
 		}
@@ -527,13 +528,13 @@ namespace Buckup
 							}
 						}
 					}
-					// BUYING sends the next timer step straight to NewHand, skipping discards and
+					// Deal sends the next timer step straight to NewHand, skipping discards and
 					// play.
-					GameStatus = (int) Deck.GameStatus.BUYING;
+					GameStatus = (int) GameStatusFlag.Deal;
 				}
 				else
 				{
-					GameStatus = (int) Deck.GameStatus.TRUMP_SELECTED;
+					GameStatus = (int) GameStatusFlag.Discard;
 					if(testPot == TotalPot)
 						messageBox.Text = "Everyone is in on the first hand!";
 					else
@@ -704,23 +705,23 @@ namespace Buckup
 		public void NextAction()
 		{
 			Invalidate();
-			if(GameStatus == (int) Deck.GameStatus.BUYING)
+			if(GameStatus == (int) GameStatusFlag.Deal)
 			{
-				GameStatus = (int) Deck.GameStatus.BUYING;
+				GameStatus = (int) GameStatusFlag.Deal;
 				NewHand();
 			}
-			else if(GameStatus == (int) Deck.GameStatus.IN_OR_OUT)
+			else if(GameStatus == (int) GameStatusFlag.InOrOut)
 			{
 				PersonPlaying = Lead;
 				InOrOut(false);
 			}
-			else if(GameStatus == (int) Deck.GameStatus.TRUMP_SELECTED)
+			else if(GameStatus == (int) GameStatusFlag.Discard)
 			{
 				Lead = NewLead;
 				PersonPlaying = Lead;
 				Discard(false);
 			}
-			else if(GameStatus == (int) Deck.GameStatus.DISCARD)
+			else if(GameStatus == (int) GameStatusFlag.Play1)
 			{
 				lblStatus0.Visible = false;
 				lblStatus1.Visible = false;
@@ -736,7 +737,7 @@ namespace Buckup
 				PersonPlaying = Lead;
 				PlayCard(false);
 			}
-			else if(GameStatus == (int) Deck.GameStatus.CARD_1)
+			else if(GameStatus == (int) GameStatusFlag.Play2)
 			{
 				// Marking played cards as Discarded removes them from the hand. Later scans for
 				// the "played and not discarded" card then find only the card of the new trick.
@@ -747,7 +748,7 @@ namespace Buckup
 				PersonPlaying = Lead;
 				PlayCard(false);
 			}
-			else if(GameStatus == (int) Deck.GameStatus.CARD_2)
+			else if(GameStatus == (int) GameStatusFlag.Play3)
 			{
 				for(int i = 0; i < PersonsPlaying; i++)
 					for(int j = 0; j < 3; j++)
@@ -761,13 +762,13 @@ namespace Buckup
 		public void NextPlayer()
 		{
 			Invalidate();
-			if(GameStatus == (int) Deck.GameStatus.IN_OR_OUT)
+			if(GameStatus == (int) GameStatusFlag.InOrOut)
 				InOrOut(false);
-			else if(GameStatus == (int) Deck.GameStatus.TRUMP_SELECTED)
+			else if(GameStatus == (int) GameStatusFlag.Discard)
 				Discard(false);
-			else if(GameStatus == (int) Deck.GameStatus.DISCARD
-				|| GameStatus == (int) Deck.GameStatus.CARD_1
-				|| GameStatus == (int) Deck.GameStatus.CARD_2)
+			else if(GameStatus == (int) GameStatusFlag.Play1
+				|| GameStatus == (int) GameStatusFlag.Play2
+				|| GameStatus == (int) GameStatusFlag.Play3)
 				PlayCard(false);
 		}
 
@@ -865,7 +866,7 @@ namespace Buckup
 			if(PersonPlaying == Lead)
 			{
 				messageBox.Text = "Get ready to play the first card.";
-				GameStatus = (int) Deck.GameStatus.DISCARD;
+				GameStatus = (int) GameStatusFlag.Play1;
 				timerNextAction.Enabled = true;
 			}
 			else
@@ -968,16 +969,16 @@ namespace Buckup
 				{
 					case 0:
 						messageBox.Text = "Get ready to start new hand.";
-						GameStatus = (int) Deck.GameStatus.BUYING;
+						GameStatus = (int) GameStatusFlag.Deal;
 						SetNewPot();
 						break;
 					case 1:
 						messageBox.Text = "Get ready to play the 3rd card.";
-						GameStatus = (int) Deck.GameStatus.CARD_2;
+						GameStatus = (int) GameStatusFlag.Play3;
 						break;
 					case 2:
 						messageBox.Text = "Get ready to play the 2nd card.";
-						GameStatus = (int) Deck.GameStatus.CARD_1;
+						GameStatus = (int) GameStatusFlag.Play2;
 						break;
 				}
 				timerNextAction.Enabled = true;
@@ -1575,9 +1576,9 @@ namespace Buckup
 			if(PersonPlaying != HomePerson)  // Ignore mouse button down if not my turn
 				return;
 
-			// DISCARD and later states (trick play) are handled here. Discard marking happens only
-			// in TRUMP_SELECTED below.
-			if(GameStatus >= (int) Deck.GameStatus.DISCARD)
+			// Play1 and later states (trick play) are handled here. Discard marking happens only
+			// in Discard below.
+			if(GameStatus >= (int) GameStatusFlag.Play1)
 			{
 				// Cards overlap and index 2 is drawn on top, so hit-testing runs from the top card
 				// down.
@@ -1615,7 +1616,7 @@ namespace Buckup
 				}
 			}
 
-			if(GameStatus == (int) Deck.GameStatus.TRUMP_SELECTED)	// Player discarding
+			if(GameStatus == (int) GameStatusFlag.Discard)	// Player discarding
 			{
 				for(int i = 2; i >=0; i--)	// Start from back of deck
 				{
@@ -1651,7 +1652,7 @@ namespace Buckup
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			// Before the first deal there are no hands to draw, so only names are painted.
-			if(GameStatus != (int) Deck.GameStatus.BEGINNING)
+			if(GameStatus != (int) GameStatusFlag.NewGame)
 			{
 				// Allow for double buffering
 				cardDrawing.Begin(e.Graphics);
@@ -1663,7 +1664,7 @@ namespace Buckup
 						{
 							// While staying in or discarding, the home hand is face up, with
 							// marked cards highlighted. Other hands show backs.
-							if(GameStatus == (int) Deck.GameStatus.TRUMP_SELECTED || GameStatus == (int) Deck.GameStatus.IN_OR_OUT)
+							if(GameStatus == (int) GameStatusFlag.Discard || GameStatus == (int) GameStatusFlag.InOrOut)
 								if(i == HomePerson)
 									if(Players[i].CardIDs[k].Discarded)
 										cardDrawing.DrawHighlightedCard(new Point(Players[i].CardIDs[k].LocX, Players[i].CardIDs[k].LocY), Players[i].CardIDs[k].CardIndex);
@@ -1688,9 +1689,9 @@ namespace Buckup
 					}
 				}
 				cardDrawing.DrawExtrudedCardBack(new Point(Trumpcard.LocX - 10, Trumpcard.LocY - 10), CardBackDisplayed, true);
-				// During BUYING, Trumpcard is already the new hand's empty object, so the previous
+				// During Deal, Trumpcard is already the new hand's empty object, so the previous
 				// trump is shown instead.
-				if(GameStatus == (int) Deck.GameStatus.BUYING)
+				if(GameStatus == (int) GameStatusFlag.Deal)
 					cardDrawing.DrawCard(new Point(Trumpcard.LocX, Trumpcard.LocY), TrumpcardPrevious.CardIndex);
 				else
 					cardDrawing.DrawCard(new Point(Trumpcard.LocX, Trumpcard.LocY), Trumpcard.CardIndex);
