@@ -32,14 +32,15 @@ namespace Options
 			Config.ActionInt = ActionInterval; 
 			Config.PlayerInt = PlayerInterval; 
  
-			Config.ShowDialog(); 
-
-			// Values are copied back whatever way the dialog closed, so a cancel still keeps any
-			// edits it left in place.
-			StartingPot = Config.StartingPot; 
-			NumPlayers = Config.NumPlayers; 
-			ActionInterval = Config.ActionInt; 
-			PlayerInterval = Config.PlayerInt; 
+			// Values are copied back only when the dialog closes with OK, so a cancel drops its
+			// edits.
+			if(Config.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+				StartingPot = Config.StartingPot; 
+				NumPlayers = Config.NumPlayers; 
+				ActionInterval = Config.ActionInt; 
+				PlayerInterval = Config.PlayerInt; 
+			}
 		}
 	} // End Class
 } // End namespace
