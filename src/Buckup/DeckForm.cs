@@ -513,7 +513,8 @@ namespace Buckup
 				{
 					// When exactly one player stays in, a non-dealer takes all 3 tricks outright.
 					// The dealer must instead hold a trump, which is checked in WinnerIfHaveTrump.
-					// When nobody stays in, nothing is awarded and the pot carries over.
+					// The winner is paid through SetNewPot. When nobody stays in, or the dealer
+					// has no trump, nothing is awarded and the pot carries over.
 					if(numPlayersIn == 1)
 					{
 						for(int i = 0; i < PersonsPlaying; i++)
@@ -524,6 +525,8 @@ namespace Buckup
 									WinnerIfHaveTrump();
 								else
 									Players[i].NumTricks = 3;
+								if(Players[i].In)
+									SetNewPot();
 								break;
 							}
 						}
@@ -1944,8 +1947,7 @@ namespace Buckup
 			{
 				Debug.WriteLine(String.Format("{0}-> Dealer does not have trump.", Players[Dealer].Name));
 				messageBox.Text = "Dealer has no trump, so nobody wins.  Click the mouse anywhere to start new hand.";
-				// A dealer without trump is put out, so no player collects in SetNewPot and the
-				// pot stays.
+				// A dealer without trump is put out, so InOrOut pays nobody and the pot stays.
 				Players[Dealer].In = false;
 				switch(Dealer)
 				{
