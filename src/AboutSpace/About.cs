@@ -58,7 +58,7 @@ namespace AboutSpace
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Location = new System.Drawing.Point(76, 56);
 			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new System.Drawing.Size(56, 20);
+			this.buttonOK.Size = new System.Drawing.Size(56, 24);
 			this.buttonOK.TabIndex = 1;
 			this.buttonOK.Text = "OK";
 			// 
@@ -66,7 +66,7 @@ namespace AboutSpace
 			// 
 			this.AcceptButton = this.buttonOK;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(208, 92);
+			this.ClientSize = new System.Drawing.Size(208, 96);
 			this.Controls.Add(this.buttonOK);
 			this.Controls.Add(this.labelAbout);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -169,7 +169,7 @@ namespace Configurations
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Location = new System.Drawing.Point(64, 136);
 			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new System.Drawing.Size(64, 20);
+			this.buttonOK.Size = new System.Drawing.Size(64, 24);
 			this.buttonOK.TabIndex = 8;
 			this.buttonOK.Text = "OK";
 			// 
@@ -178,7 +178,7 @@ namespace Configurations
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.buttonCancel.Location = new System.Drawing.Point(144, 136);
 			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new System.Drawing.Size(64, 20);
+			this.buttonCancel.Size = new System.Drawing.Size(64, 24);
 			this.buttonCancel.TabIndex = 9;
 			this.buttonCancel.Text = "Cancel";
 			// 
@@ -187,7 +187,7 @@ namespace Configurations
 			this.AcceptButton = this.buttonOK;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new System.Drawing.Size(272, 172);
+			this.ClientSize = new System.Drawing.Size(272, 176);
 			this.Controls.Add(this.buttonCancel);
 			this.Controls.Add(this.buttonOK);
 			this.Controls.Add(this.numericPlayerInt);
