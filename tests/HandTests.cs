@@ -18,6 +18,14 @@ namespace Buckup.Tests
 			return Table.Get<Players.Player[]>(form, "Players");
 		}
 
+		// The cards in the hands and the trump
+		static List<int> CardsOut(DeckForm form)
+		{
+			List<int> cards = Seats(form).SelectMany(p => p.CardIDs.Select(c => c.CardIndex)).ToList();
+			cards.Add(Table.Get<Players.Trump>(form, "Trumpcard").CardIndex);
+			return cards;
+		}
+
 		static Label StatusLabel(DeckForm form, int seat)
 		{
 			return Table.Find<Label>(form, "lblStatus" + seat);
@@ -34,8 +42,7 @@ namespace Buckup.Tests
 				Assert.All(Seats(form), p => Assert.Equal(99.97m, p.TotalPot));
 				Assert.Contains(string.Format("{0:C}", 0.30m), Table.Find<TextBox>(form, "textBoxTotalPot").Text);
 				Assert.Contains(string.Format("{0:C}", 0.10m), Table.Find<TextBox>(form, "textBoxTotalPot").Text);
-				List<int> cards = Seats(form).SelectMany(p => p.CardIDs.Select(c => c.CardIndex)).ToList();
-				cards.Add(Table.Get<Players.Trump>(form, "Trumpcard").CardIndex);
+				List<int> cards = CardsOut(form);
 				Assert.Equal(31, cards.Distinct().Count());
 				Assert.All(cards, c => Assert.InRange(c, 0, 51));
 			}
@@ -169,9 +176,7 @@ namespace Buckup.Tests
 						Assert.True(play.Visible);
 						playedWithoutCard = true;
 						// With all discards done, no card is out twice
-						List<int> cards = Seats(form).SelectMany(p => p.CardIDs.Select(c => c.CardIndex)).ToList();
-						cards.Add(Table.Get<Players.Trump>(form, "Trumpcard").CardIndex);
-						Assert.Equal(31, cards.Distinct().Count());
+						Assert.Equal(31, CardsOut(form).Distinct().Count());
 					}
 					Players.Player home = Table.Home(form);
 					for(int i = 0; i < 3 && !home.CardIDs.Any(c => c.CardPlayed && !c.Discarded); i++)
