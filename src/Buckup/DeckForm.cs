@@ -174,6 +174,7 @@ namespace Buckup
 			PlayerName.GetPlayerName GetNames = new PlayerName.GetPlayerName();
 			GetNames.ShowDialog();
 			HomeName = GetNames.SelectedName1;
+			GetNames.Dispose();
 
 			PersonsPlaying = Options.NumPlayers;
 			timerNextAction.Interval = Options.ActionInterval;
@@ -2503,6 +2504,7 @@ namespace Buckup
 		{
 			AboutSpace.About about = new AboutSpace.About();
 			about.ShowDialog();
+			about.Dispose();
 		}
 
 		private void menuItem6_Click(object sender, System.EventArgs e)

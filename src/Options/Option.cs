@@ -41,6 +41,7 @@ namespace Options
 				ActionInterval = Config.ActionInt; 
 				PlayerInterval = Config.PlayerInt; 
 			}
+			Config.Dispose();
 		}
 	} // End Class
 } // End namespace
