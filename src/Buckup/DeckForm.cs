@@ -279,6 +279,8 @@ namespace Buckup
 		public void NewHand()
 		{
 			Debug.WriteLine("New Hand");
+			if(cardDrawing != null)
+				cardDrawing.Dispose();
 			cardDrawing = new Cards.Card();
 			TheDeck     = new Cards.Deck();
 			Trumpcard   = new Players.Trump();
