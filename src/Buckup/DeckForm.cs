@@ -1706,12 +1706,14 @@ namespace Buckup
 
 
 			// Draw People
+			Font nameFont = new Font("Arial", 8, FontStyle.Bold);
 			for(int j = 0; j < PersonsPlaying; j++)
-				e.Graphics.DrawString(String.Format("{0}: {1:C}", Players[j].Name, Players[j].TotalPot), new Font("Arial", 8, FontStyle.Bold), 
-					new SolidBrush(Color.Black), Convert.ToSingle(Players[j].NameX), Convert.ToSingle(Players[j].NameY));
+				e.Graphics.DrawString(String.Format("{0}: {1:C}", Players[j].Name, Players[j].TotalPot), nameFont, 
+					Brushes.Black, Convert.ToSingle(Players[j].NameX), Convert.ToSingle(Players[j].NameY));
 
-			e.Graphics.DrawString(Trumpcard.Name, new Font("Arial", 8, FontStyle.Bold), 
-				new SolidBrush(Color.Black), Convert.ToSingle(Trumpcard.NameX), Convert.ToSingle(Trumpcard.NameY));
+			e.Graphics.DrawString(Trumpcard.Name, nameFont, 
+				Brushes.Black, Convert.ToSingle(Trumpcard.NameX), Convert.ToSingle(Trumpcard.NameY));
+			nameFont.Dispose();
 			base.OnPaint (e);
 		}
 
