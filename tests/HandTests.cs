@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Buckup.Tests
 {
-	// Jobs 2 to 5: deal, in or out, discard and tricks
+	// Deal, in or out, discard and tricks
 	public class HandTests
 	{
 		static int Status(DeckForm form)

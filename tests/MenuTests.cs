@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Buckup.Tests
 {
-	// Jobs 7 to 10: Options, Change Card Back, Quotes and About
+	// Options, Change Card Back, Quotes and About
 	public class MenuTests
 	{
 		[Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Buckup.Tests
 {
-	// Jobs 1, 6 and 11: start, new game and exit
+	// Start, new game and exit
 	public class StartTests
 	{
 		[Fact]
