@@ -888,9 +888,8 @@ namespace Buckup
 		public void DiscardBestCards()
 		{
 			int countDiscards = 0;
-			int spadeCards = 0;
-			int numHigh = 0;
-			numHigh = NumPlayersIn();
+			int highCardsKept = 0;
+			int numPlayersIn = NumPlayersIn();
 
 			for(int j = 0; j < 3; j++)
 			{
@@ -901,7 +900,7 @@ namespace Buckup
 						// When more than 8 players are in, at most 2 weak non-trump cards are
 						// discarded. This is the same 2-card cap that OnMouseDown enforces for the
 						// home player.
-						if(numHigh <= 8 || countDiscards < 2)
+						if(numPlayersIn <= 8 || countDiscards < 2)
 						{
 							Players[PersonPlaying].CardIDs[j].Discarded = true;
 							countDiscards++;
@@ -911,8 +910,8 @@ namespace Buckup
 					{
 						// The first non-trump card that HaveHighInSuit accepts is kept. Any later
 						// one is discarded. Trump cards are never discarded here.
-						if(spadeCards == 0)
-							spadeCards++;
+						if(highCardsKept == 0)
+							highCardsKept++;
 						else
 						{
 							Players[PersonPlaying].CardIDs[j].Discarded = true;
@@ -964,14 +963,13 @@ namespace Buckup
 				labelLead.Left = Players[Lead].StatusX;
 				labelLead.Top = Players[Lead].StatusY - 50;
 				labelLead.Visible = true;
-				int numDiscarded = 0;
+				int numCardsHeld = 0;
 				for(int j = 0;  j < 3; j++)
 					if(!Players[Lead].CardIDs[j].CardPlayed && !Players[Lead].CardIDs[j].Discarded)
-						numDiscarded++;
-				// numDiscarded is really the count of cards the trick winner still holds, neither
-				// played nor discarded. 0 means all three tricks are done, 1 means the third trick
-				// is next, and 2 means the second.
-				switch(numDiscarded)
+						numCardsHeld++;
+				// Cards the trick winner still holds, neither played nor discarded: 0 means all
+				// three tricks are done, 1 means the third trick is next, and 2 means the second.
+				switch(numCardsHeld)
 				{
 					case 0:
 						messageBox.Text = "Get ready to start new hand.";
@@ -2372,13 +2370,13 @@ namespace Buckup
 			int MaxCard = Players[Lead].CardIDs[LeaderCard].CardIndex;
 			int numPlayer = Lead;
 
-			int numPerson;
-			int numDrawn;
+			int numCard;
+			int numVisited;
 			// On a trump lead only higher trumps matter. On other leads, the first trump replaces
 			// a non-trump winner and higher trumps replace trump.
 			if(Players[Lead].CardIDs[LeaderCard].CardSuit == Trumpcard.CardSuit)
 			{
-				for(numDrawn = 0; numDrawn < PersonsPlaying; numDrawn++)
+				for(numVisited = 0; numVisited < PersonsPlaying; numVisited++)
 				{
 					numPlayer++;
 					if(numPlayer >= PersonsPlaying)
@@ -2387,26 +2385,26 @@ namespace Buckup
 						break;
 					if(Players[numPlayer].In)
 					{
-						numPerson = 0;
-						while(numPerson < 3)
+						numCard = 0;
+						while(numCard < 3)
 						{
-							if(!Players[numPlayer].CardIDs[numPerson].Discarded && Players[numPlayer].CardIDs[numPerson].CardPlayed)
+							if(!Players[numPlayer].CardIDs[numCard].Discarded && Players[numPlayer].CardIDs[numCard].CardPlayed)
 							{
-								if(Players[numPlayer].CardIDs[numPerson].CardSuit == cardDrawing.GetCardSuit(MaxCard)
-									&& Players[numPlayer].CardIDs[numPerson].CardRank > cardDrawing.GetCardRank(MaxCard))
-									MaxCard = Players[numPlayer].CardIDs[numPerson].CardIndex;
+								if(Players[numPlayer].CardIDs[numCard].CardSuit == cardDrawing.GetCardSuit(MaxCard)
+									&& Players[numPlayer].CardIDs[numCard].CardRank > cardDrawing.GetCardRank(MaxCard))
+									MaxCard = Players[numPlayer].CardIDs[numCard].CardIndex;
 								break;
 							}
-							numPerson++;
+							numCard++;
 						}
-						if(numPerson >= 3)
+						if(numCard >= 3)
 							break;
 					}
 				}
 			}
 			else
 			{
-				for(numDrawn = 0; numDrawn < PersonsPlaying; numDrawn++)
+				for(numVisited = 0; numVisited < PersonsPlaying; numVisited++)
 				{
 					numPlayer++;
 					if(numPlayer >= PersonsPlaying)
@@ -2415,29 +2413,29 @@ namespace Buckup
 						break;
 					if(Players[numPlayer].In)
 					{
-						numPerson = 0;
-						while(numPerson < 3)
+						numCard = 0;
+						while(numCard < 3)
 						{
-							if(!Players[numPlayer].CardIDs[numPerson].Discarded && Players[numPlayer].CardIDs[numPerson].CardPlayed)
+							if(!Players[numPlayer].CardIDs[numCard].Discarded && Players[numPlayer].CardIDs[numCard].CardPlayed)
 							{
-								if(Players[numPlayer].CardIDs[numPerson].CardSuit == Trumpcard.CardSuit)
+								if(Players[numPlayer].CardIDs[numCard].CardSuit == Trumpcard.CardSuit)
 								{
 									if(cardDrawing.GetCardSuit(MaxCard) == Trumpcard.CardSuit)
 									{
-										if(Players[numPlayer].CardIDs[numPerson].CardRank > cardDrawing.GetCardRank(MaxCard))
-											MaxCard = Players[numPlayer].CardIDs[numPerson].CardIndex;
+										if(Players[numPlayer].CardIDs[numCard].CardRank > cardDrawing.GetCardRank(MaxCard))
+											MaxCard = Players[numPlayer].CardIDs[numCard].CardIndex;
 									}
 									else
-										MaxCard = Players[numPlayer].CardIDs[numPerson].CardIndex;
+										MaxCard = Players[numPlayer].CardIDs[numCard].CardIndex;
 								}
-								else if(Players[numPlayer].CardIDs[numPerson].CardSuit == cardDrawing.GetCardSuit(MaxCard)
-									&& Players[numPlayer].CardIDs[numPerson].CardRank > cardDrawing.GetCardRank(MaxCard))
-									MaxCard = Players[numPlayer].CardIDs[numPerson].CardIndex;
+								else if(Players[numPlayer].CardIDs[numCard].CardSuit == cardDrawing.GetCardSuit(MaxCard)
+									&& Players[numPlayer].CardIDs[numCard].CardRank > cardDrawing.GetCardRank(MaxCard))
+									MaxCard = Players[numPlayer].CardIDs[numCard].CardIndex;
 								break;
 							}
-							numPerson++;
+							numCard++;
 						}
-						if(numPerson >= 3)
+						if(numCard >= 3)
 							break;
 					}
 				}
