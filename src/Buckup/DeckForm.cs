@@ -381,7 +381,7 @@ namespace Buckup
 			// The pot equals 3 cents times the seat count only when it held nothing before this
 			// deal's antes. For example, 5 seats give 0.15. In that case every seat is forced in
 			// below, and the automatic choice and the Yes/No panel are both skipped.
-			decimal testPot = (Decimal) 0.03 * PersonsPlaying;
+			decimal testPot = 0.03M * PersonsPlaying;
 			if(testPot == TotalPot)
 				Players[PersonPlaying].In = true;	// This person is in. Have to start with 3 cents --- Just 1 cent each
 			else if(PersonPlaying != HomePerson)
@@ -1707,10 +1707,10 @@ namespace Buckup
 			Font nameFont = new Font("Arial", 8, FontStyle.Bold);
 			for(int j = 0; j < PersonsPlaying; j++)
 				e.Graphics.DrawString(String.Format("{0}: {1:C}", Players[j].Name, Players[j].TotalPot), nameFont, 
-					Brushes.Black, Convert.ToSingle(Players[j].NameX), Convert.ToSingle(Players[j].NameY));
+					Brushes.Black, Players[j].NameX, Players[j].NameY);
 
 			e.Graphics.DrawString(Trumpcard.Name, nameFont, 
-				Brushes.Black, Convert.ToSingle(Trumpcard.NameX), Convert.ToSingle(Trumpcard.NameY));
+				Brushes.Black, Trumpcard.NameX, Trumpcard.NameY);
 			nameFont.Dispose();
 			base.OnPaint (e);
 		}
@@ -2066,12 +2066,10 @@ namespace Buckup
 		public void TimeWait(double mSecs)
 		{
 			DateTime EndTime = DateTime.Now.AddMilliseconds(mSecs);
-			int j = 0;
 			while(true)
 			{
 				if(DateTime.Now.Ticks > EndTime.Ticks)
 					return;
-				j++;
 			}
 		}
 
